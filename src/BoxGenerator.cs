@@ -1,0 +1,199 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+using UnityEngine.UI;
+using System.Collections;
+
+public class BoxGenerator : MonoBehaviour
+{
+
+    public static BoxGenerator instance { get; set; }
+    public static BoxGenerator getInstance()
+    {
+        if (instance == null)
+            return FindObjectOfType(typeof(BoxGenerator)) as BoxGenerator;
+        else
+            return instance;
+    }
+
+    public GameObject mainBox;
+    public GameObject mainBox2;
+    public GameObject ballpicker;
+
+    private Vector2 screenHeight;
+    private Vector2 screenWidth;
+    private float boxwidthFor;
+    private List<GameObject> boxes = new List<GameObject>();
+    private float gap = 0.1f;
+    private float finalHeight;
+
+    public Transform rowContainer;
+    private Vector2 desiredPosition;
+    bool onceRun = true;
+    private Transform rowPos;
+
+    Vector3 startPos;
+    GameObject box;
+    public bool ballIsDown;
+
+    float height;
+    float width;
+    public Text textCheck;
+    public bool hideBoxes;
+    private Transform newRow;
+    public int rowCount;
+    bool callOnce = true;
+
+
+    public bool addBallOnce = true;
+
+    void Start()
+    {
+        instance = this;
+
+        Vector2 screenLeftTop = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenLeftBottom = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
+        Vector2 screenRightBottom = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenRightTop = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
+        height = (screenLeftBottom - screenLeftTop).magnitude;
+        width = (screenRightBottom - screenRightTop).magnitude;
+
+        rowCount = 1;
+    }
+
+    void Update()
+    {
+
+
+        if (ballIsDown)
+        {
+            callOnce = true;
+            finalHeight = height / 2f;
+            boxwidthFor = 0f;
+
+            if (onceRun)
+            {
+                startPos.y = Camera.main.transform.position.y + finalHeight - (width / 8) / 2f - 0.85f;
+                onceRun = false;
+            }
+            if (hideBoxes)
+            {
+
+                newRow = Instantiate(rowContainer, transform.position, Quaternion.identity);
+
+                int ballRandom = UnityEngine.Random.Range(0, 7);
+
+                for (int i = 0; i < 7; i++)
+                {
+
+                    if (i == ballRandom)
+                    {
+                        box = Instantiate(ballpicker);
+                        box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 8 / 2) + gap + boxwidthFor,
+                            startPos.y, 0);
+
+                        float f = (width - 0.2f) / 4.5f;
+                        box.transform.localScale = new Vector3(f, f, 2);
+
+                    }
+                    else
+                    {
+                        int RandomBox = UnityEngine.Random.Range(0, 9);
+
+                        if (RandomBox < 4)
+                        {
+                            box = Instantiate(mainBox);
+                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
+                                startPos.y, 0);
+
+                            float d = (width - 0.2f) / 8f;
+                            box.transform.localScale = new Vector3(d, d, 2);
+                        }
+                        else if (RandomBox < 6 && RandomBox > 4)
+                        {
+                            box = Instantiate(mainBox2);
+                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
+                                startPos.y, 0);
+
+                            float e = (width - 0.2f) / 8f;
+                            box.transform.localScale = new Vector3(e * 0.4f, e * 0.35f, 2);
+
+
+                        }
+
+                    }
+
+                    BallIndex();
+
+
+                    try
+                    {
+                        box.transform.SetParent(newRow.transform);
+                        newRow.gameObject.SetActive(true);
+
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.Log(e);
+                    }
+
+                    boxes.Add(box);
+                    boxwidthFor = boxwidthFor + (width - 0.2f) / 7f;
+
+
+                    newRow.transform.SetParent(gameObject.transform);
+
+                    desiredPosition.y = transform.position.y - (width - 0.2f) / 7f;
+
+                }
+
+
+            }
+
+        }
+        if (transform.position.y != desiredPosition.y)
+        {
+
+            if (callOnce)
+            {
+                rowCount++;
+                GameController.instance.changeScore();
+                callOnce = false;
+            }
+
+            StartCoroutine(Wait());
+
+        }
+
+        ballIsDown = false;
+        gap = 0.1f;
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(0.3f);
+        transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x,
+          desiredPosition.y, transform.position.z), Time.deltaTime * 2.5f);
+    }
+
+
+    public void BallIndex()
+    {
+        int[] a = { rowCount, 2 * rowCount };
+
+        int index = UnityEngine.Random.Range(0, 9);
+
+        if (index < 6)
+        {
+            mainBox.GetComponent<BoxScript>().setHealth(a[0]);
+            mainBox2.GetComponent<BoxScript>().setHealth(a[0]);
+        }
+        else
+        {
+            mainBox.GetComponent<BoxScript>().setHealth(a[1]);
+            mainBox2.GetComponent<BoxScript>().setHealth(a[1]);
+        }
+
+    }
+
+}
