@@ -42,7 +42,7 @@ public class AdsManager : MonoBehaviour {
 
     public static void ShowBannerAd()
     {
-        
+        Advertisement.Banner.Show(Constants.BANNER);
 	}
 
 }
