@@ -110,7 +110,7 @@ public static class Program
         UnityEngine.UI.Text t => $"text \"{t.text}\"" + (t.enabled ? "" : " (hidden)"),
         TextMesh t => $"text \"{t.text}\" {t.color}",
         TMPro.TextMeshPro t => $"text \"{t.text}\" {t.color}",
-        SpriteRenderer s => $"sprite {s.sprite?.name} {s.color}",
+        SpriteRenderer s => "colour " + s.color,
         UnityEngine.UI.Image i => $"image {i.sprite?.name} fill {i.fillAmount:F2}" + (i.enabled ? "" : " (hidden)"),
         UnityEngine.UI.Button b => b.enabled ? "button" : "button (disabled)",
         Animator a when a.triggers.Count > 0 => "triggers " + string.Join(", ", a.triggers),

@@ -1,5 +1,6 @@
 using System.Linq;
 using TMPro;
+using TMPro.Examples;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -96,5 +97,10 @@ public class MenuTests : Play
     {
         Do("load Benchmark03", "wait 0.1");
         Assert.Equal(12, Host.Live.Count(o => o.GetComponent<TextMeshPro>() is TextMeshPro t && t.text == "@"));
+        Do("load Benchmark03");
+        Get<Benchmark03>("Benchmark03").SpawnType = 1;
+        Do("wait 0.1");
+        Material font = Get<Benchmark03>("Benchmark03").TheFont.material;
+        Assert.Equal(12, Host.Live.Count(o => o.GetComponent<TextMesh>() is TextMesh t && t.text == "@" && o.GetComponent<Renderer>().sharedMaterial == font));
     }
 }

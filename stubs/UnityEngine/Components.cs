@@ -24,7 +24,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Color color = new Color(1, 1, 1);
-        public Sprite sprite;
     }
 
     public class Sprite : Object { }
