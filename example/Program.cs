@@ -1,6 +1,7 @@
 // The start: does the host's part (screen, scenes in build order, the first load), then plays the
 // commands read from standard input, one a line, printing what the game prints.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -52,13 +53,9 @@ public static class Program
                         Host.Frame();
                     break;
                 case "hit":
-                    Host.Contact(Find(w[1]), Find(w[2]), "OnCollisionEnter2D");
-                    break;
                 case "stay":
-                    Host.Contact(Find(w[1]), Find(w[2]), "OnCollisionStay2D");
-                    break;
                 case "enter":
-                    Host.Contact(Find(w[1]), Find(w[2]), "OnTriggerEnter2D");
+                    Host.Contact(Find(w[1]), Find(w[2]), ContactMessages[w[0]]);
                     break;
                 case "put":
                     Find(w[1]).transform.position = new Vector3(Number(w[2]), Number(w[3]));
@@ -88,6 +85,13 @@ public static class Program
             Console.WriteLine("cannot do '" + line + "': " + e.Message);
         }
     }
+
+    static readonly Dictionary<string, string> ContactMessages = new Dictionary<string, string>
+    {
+        ["hit"] = "OnCollisionEnter2D",
+        ["stay"] = "OnCollisionStay2D",
+        ["enter"] = "OnTriggerEnter2D"
+    };
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
