@@ -166,7 +166,7 @@ public class BallController : MonoBehaviour
                 }
 
 
-                if (toch.position.y > inputPosition && Input.GetMouseButtonDown(0))
+                if (Input.mousePosition.y > inputPosition && Input.GetMouseButtonDown(0))
                 {
                     startPosition = Input.mousePosition;
                     onMouseHold = true;

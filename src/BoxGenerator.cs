@@ -85,6 +85,7 @@ public class BoxGenerator : MonoBehaviour
 
                 for (int i = 0; i < 7; i++)
                 {
+                    BallIndex();
 
                     if (i == ballRandom)
                     {
@@ -122,8 +123,6 @@ public class BoxGenerator : MonoBehaviour
                         }
 
                     }
-
-                    BallIndex();
 
 
                     try

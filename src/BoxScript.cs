@@ -62,9 +62,9 @@ public class BoxScript : MonoBehaviour
             }
             if (myHealth == 0)
             {
-                Instantiate(BoxMainParticles, transform.position, Quaternion.identity);
+                GameObject particles = Instantiate(BoxMainParticles, transform.position, Quaternion.identity);
                 myColor = (Color32)gameObject.GetComponent<SpriteRenderer>().color;
-                BoxMainParticles.GetComponent<ParticleSystem>().startColor = myColor;
+                particles.GetComponent<ParticleSystem>().startColor = myColor;
                 Destroy(gameObject);
             }
         }

@@ -32,7 +32,8 @@ public class FastPlay : MonoBehaviour
             speedTxt.enabled = false;
             speedTxt.text = "x" + 1;
 
-            ResetTimer();
+            if (!GameController.isGamePaused)
+                ResetTimer();
 
         }
     }

@@ -199,6 +199,7 @@ public class GameController : MonoBehaviour
 
     public void Home()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene("Intro");
 
     }

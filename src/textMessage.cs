@@ -8,6 +8,8 @@ public class textMessage : MonoBehaviour {
 
     bool turnOn;
 
+    float fadeStart;
+
     bool callOnce = true;
 
     // Use this for initialization
@@ -26,9 +28,9 @@ public class textMessage : MonoBehaviour {
         if(turnOn == true)
         {
             Color colorA = textMesh.color;
-            // Alpha falls from 1 to 0 as Time.time runs from 0 to 2.1 s, e.g. 0.5 at 1.05 s. After
+            // Alpha falls from 1 to 0 over the 2.1 s after hideTextMessage, e.g. 0.5 at 1.05 s. After
             // that, Lerp clamps it at 0.
-            float lerp = Time.time / 2.1f;
+            float lerp = (Time.time - fadeStart) / 2.1f;
             colorA.a = Mathf.Lerp(1.0f, 0.0f, lerp);
             textMesh.color = colorA;
 
@@ -44,6 +46,7 @@ public class textMessage : MonoBehaviour {
         if(callOnce == true)
         {
             turnOn = true;
+            fadeStart = Time.time;
             callOnce = false;
         }
         

@@ -119,6 +119,9 @@ public class LevelTests : Play
         Do("put Ball 1 -4.2", "hit Ball Ground", "wait 1");
         Assert.Equal(rowY - 5.425f / 7, Position("BoxGenerator").y, 3);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("boxcontainer").Length);
+        // Each box of the new row, above the first row that stepped down to 2.25, takes its own roll: 2 or 4.
+        foreach (GameObject box in Host.Live.Where(o => o.name == "Box(Clone)" && o.transform.position.y > 3))
+            Assert.Contains(box.GetComponentInChildren<TextMesh>().text, new[] { "2", "4" });
         Near(new Vector3(0.84f, -3.97f), Position("BallCountText"));
         Assert.Equal("2", Get<Text>("Score").text);
         Assert.Equal(2, PlayerPrefs.GetInt(Constants.HIGHSCORE));
@@ -153,6 +156,7 @@ public class LevelTests : Play
         Assert.True(Shown("PausedPanel"));
         Shoot();
         Near(Vector3.zero, Get<Rigidbody2D>("Ball").velocity);
+        Assert.Equal(0, Time.timeScale);
         Do("click GameController ResumeGame");
         Assert.False(Shown("PausedPanel"));
         Assert.Equal(1, Time.timeScale);
@@ -161,8 +165,9 @@ public class LevelTests : Play
         Do("click GameController ReloadGame", "wait 0.1");
         Assert.Equal("lvl", Host.scene);
         Assert.Equal("0", Get<Text>("Score").text);
-        Do("click GameController Home", "wait 0.1");
+        Do("click GameController PauseGame", "click GameController Home", "wait 0.1");
         Assert.Equal("Intro", Host.scene);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -227,7 +232,7 @@ public class LevelTests : Play
     {
         Do("click StartGameController gameStart", "wait 1");
         Assert.Equal(1, Get<TextMesh>("TextMessage").color.a);
-        Do("click TextMessage hideTextMessage", "wait 2");
+        Do("click TextMessage hideTextMessage", "wait 2.2");
         Assert.Equal(0, Get<TextMesh>("TextMessage").color.a);
     }
 

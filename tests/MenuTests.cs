@@ -78,7 +78,7 @@ public class MenuTests : Play
         GameObject first = Find("ForeverRunning");
         Do("click StartGameController gameStart", "wait 0.1");
         Assert.Same(first, Find("ForeverRunning"));
-        Do("load Intro", "wait 0.1", "load lvl", "wait 0.1");
+        Do("load Intro", "wait 0.1");
         Assert.Single(Host.Live, o => o.name == "ForeverRunning");
         Assert.Same(first, Find("ForeverRunning"));
     }

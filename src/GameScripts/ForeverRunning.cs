@@ -12,6 +12,8 @@ public class ForeverRunning : MonoBehaviour {
                  onceLoaded  = true;
                  DontDestroyOnLoad(gameObject);
         }
+        else
+                 Destroy(gameObject);
         
 	}
 	
