@@ -51,12 +51,11 @@ public class BoxGenerator : MonoBehaviour
     {
         instance = this;
 
-        Vector2 screenLeftTop = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 screenLeftBottom = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
-        Vector2 screenRightBottom = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 screenRightTop = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
-        height = (screenLeftBottom - screenLeftTop).magnitude;
-        width = (screenRightBottom - screenRightTop).magnitude;
+        Vector2 screenBottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenTopLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
+        Vector2 screenBottomRight = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
+        height = (screenTopLeft - screenBottomLeft).magnitude;
+        width = (screenBottomLeft - screenBottomRight).magnitude;
 
         rowCount = 1;
     }

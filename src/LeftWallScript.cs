@@ -8,10 +8,10 @@ public class LeftWallScript : MonoBehaviour
     {
         transform.localScale = new Vector3(1, 17f, 1);
 
-        Vector2 screenLeftTop = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 screenTopRight = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
+        Vector2 screenBottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenBottomRight = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
 
-        screenSize.x = Vector2.Distance(screenLeftTop, screenTopRight);
+        screenSize.x = Vector2.Distance(screenBottomLeft, screenBottomRight);
         screenSize.x = screenSize.x * 0.5f;
 
         transform.position = new Vector3(Camera.main.transform.position.x - screenSize.x + 0.07f - 0.5f, Camera.main.transform.position.y,

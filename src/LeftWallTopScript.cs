@@ -10,16 +10,15 @@ public class LeftWallTopScript : MonoBehaviour
     {
         transform.localScale = new Vector3(2f, 1f, 1);
 
-        Vector2 screenLeftTop = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 screenLeftBottom = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
+        Vector2 screenBottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenTopLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
 
-        screenHeight.y = (screenLeftTop - screenLeftBottom).magnitude;
+        screenHeight.y = (screenBottomLeft - screenTopLeft).magnitude;
         screenHeight.y = screenHeight.y * 0.5f;
 
-        Vector2 screenLeftTop1 = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 screenRightTop = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
+        Vector2 screenBottomRight = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0));
 
-        screenSize.x = (screenLeftTop1 - screenRightTop).magnitude;
+        screenSize.x = (screenBottomLeft - screenBottomRight).magnitude;
         screenSize.x = screenSize.x * 0.5f;
 
         transform.position = new Vector3(Camera.main.transform.position.x - screenSize.x - 0.5f, screenHeight.y - 0.85f + Camera.main.transform.

@@ -11,11 +11,11 @@ public class RightWallScript : MonoBehaviour
 
         gameObject.transform.localScale = new Vector3(1, 17, 1);
 
-        Vector2 cameraWorldPosition = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 farX = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width,0));
+        Vector2 screenBottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenBottomRight = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width,0));
          
         // This is half the visible world width, e.g. a 10-unit-wide view gives 5.
-        screenSize.x = (cameraWorldPosition-farX).magnitude;
+        screenSize.x = (screenBottomLeft-screenBottomRight).magnitude;
         screenSize.x *= 0.5f;
 
       

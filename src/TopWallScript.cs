@@ -16,11 +16,11 @@ public class TopWallScript : MonoBehaviour
 
         gameObject.transform.localScale = new Vector3(1, 16, 1);
 
-        Vector2 cameraWorldPosition = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
-        Vector2 farY = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
+        Vector2 screenBottomLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0));
+        Vector2 screenTopLeft = Camera.main.ScreenToWorldPoint(new Vector2(0, Screen.height));
 
         // This is half the visible world height, e.g. an 8-unit-tall view gives 4.
-        screenHeight.y = (cameraWorldPosition - farY).magnitude;
+        screenHeight.y = (screenBottomLeft - screenTopLeft).magnitude;
         screenHeight.y *= 0.5f;
 
         
