@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class BallController : MonoBehaviour
 {
-    private Touch toch;
+    private Touch touch;
     private Vector2 startPosition;
     private bool onMouseHold;
     private bool release;
@@ -12,7 +12,7 @@ public class BallController : MonoBehaviour
     public bool isCollide;
     private Vector2 swipeDeltaValues;
 
-    private Vector3 sd;
+    private Vector3 aimDirection;
     public Transform projectilePreview;
 
     public static BallController instance { get; set; }
@@ -41,17 +41,17 @@ public class BallController : MonoBehaviour
     public bool allSpawnedBallDropped;
     Vector3 mainBallPos;
     private float blueValue = 1f;
-    private bool gone = true;
-    private bool gone2 = true;
-    private bool aTofalse = true;
-    private bool bToFalse = true;
+    private bool blueFalling = true;
+    private bool redRising = true;
+    private bool stopBlueOnce = true;
+    private bool stopRedOnce = true;
     private float redValue, greenValue;
 
     public AudioClip boxSound;
 
     private int ballToBeGenerated;
 
-    private Vector2 mainBallOrignalPos;
+    private Vector2 mainBallOriginalPos;
 
     private float screenWidth;
     private float screenHeight;
@@ -78,7 +78,7 @@ public class BallController : MonoBehaviour
         instance = this;
         projectilePreview.parent.gameObject.SetActive(false);
 
-        mainBallOrignalPos = gameObject.transform.position;
+        mainBallOriginalPos = gameObject.transform.position;
 
         isCollide = false;
         Debug.Log(isCollide);
@@ -121,27 +121,27 @@ public class BallController : MonoBehaviour
             {
                 if (Input.mousePosition.y > inputPosition)
                 {
-                    if (blueValue < 0 && aTofalse)
+                    if (blueValue < 0 && stopBlueOnce)
                     {
-                        gone = false;
+                        blueFalling = false;
                         redValue = 0;
-                        aTofalse = false;
+                        stopBlueOnce = false;
 
                     }
-                    if (redValue > 1 && bToFalse)
+                    if (redValue > 1 && stopRedOnce)
                     {
-                        gone2 = false;
+                        redRising = false;
                         greenValue = 1;
-                        bToFalse = false;
+                        stopRedOnce = false;
 
                     }
-                    if (blueValue > 0 && gone)
+                    if (blueValue > 0 && blueFalling)
                     {
                         changeImage2.GetComponent<SpriteRenderer>().color = new Color(0, 1, blueValue, 1);
                         blueValue -= 0.05f;
 
                     }
-                    else if (gone2)
+                    else if (redRising)
                     {
                         changeImage2.GetComponent<SpriteRenderer>().color = new Color(redValue, 1, 0, 1);
                         redValue += 0.05f;
@@ -162,7 +162,7 @@ public class BallController : MonoBehaviour
             {
                 if (Input.touchCount > 0)
                 {
-                    toch = Input.GetTouch(0);
+                    touch = Input.GetTouch(0);
                 }
 
 
@@ -191,10 +191,10 @@ public class BallController : MonoBehaviour
             if (onMouseHold && groundTouched)
             {
                 swipeDeltaValues = (Vector2)Input.mousePosition - startPosition;
-                sd = swipeDeltaValues;
-                sd.Set(-sd.x, -sd.y, sd.z);
+                aimDirection = swipeDeltaValues;
+                aimDirection.Set(-aimDirection.x, -aimDirection.y, aimDirection.z);
 
-                if (sd != Vector3.zero)
+                if (aimDirection != Vector3.zero)
                 {
 
                     if (swipeDeltaValues.y > -1.5f)
@@ -204,9 +204,9 @@ public class BallController : MonoBehaviour
                     }
                     else
                     {
-                        projectilePreview.parent.up = sd.normalized;
+                        projectilePreview.parent.up = aimDirection.normalized;
                         projectilePreview.parent.gameObject.SetActive(true);
-                        projectilePreview.parent.Rotate(0, 0, sd.z);
+                        projectilePreview.parent.Rotate(0, 0, aimDirection.z);
                     }
 
                 }
@@ -221,7 +221,7 @@ public class BallController : MonoBehaviour
                 BottomBallScript.instance.ballNewGreen = 0;
 
                 projectilePreview.parent.gameObject.SetActive(false);
-                Vector3 mousenormalized = sd.normalized;
+                Vector3 mousenormalized = aimDirection.normalized;
 
                 rb.velocity = new Vector3(mousenormalized.x, mousenormalized.y + 0.005f, mousenormalized.z) * 9;
 
@@ -253,10 +253,10 @@ public class BallController : MonoBehaviour
         while (counter < numberOfBalls)
         {
 
-            GameObject balll = Instantiate(otherBall, mainBallOrignalPos, Quaternion.identity);
+            GameObject ball = Instantiate(otherBall, mainBallOriginalPos, Quaternion.identity);
             yield return new WaitForSeconds(0.075f);
 
-            balll.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(dirX, dirY + 0.005f, dirZ) * 8;
+            ball.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(dirX, dirY + 0.005f, dirZ) * 8;
 
             counter++;
             ballCountText.GetComponent<TextMesh>().text = "x" + ballCount--;
@@ -294,7 +294,7 @@ public class BallController : MonoBehaviour
 
     public void generateNewBallAddInList()
     {
-        GameObject createdBall = Instantiate(otherBall, mainBallOrignalPos, Quaternion.identity);
+        GameObject createdBall = Instantiate(otherBall, mainBallOriginalPos, Quaternion.identity);
         createdBall.SetActive(false);
         newAddedBallPos.Add(createdBall);
     }
