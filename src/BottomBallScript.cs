@@ -5,7 +5,7 @@ public class BottomBallScript : MonoBehaviour
 {
     public static BottomBallScript instance;
 
-    private int ballSetActiveCheck;
+    private int ballsToLand;
     public bool checkBallPos;
     private Vector3 firstBallDropPosition;
 
@@ -33,7 +33,7 @@ public class BottomBallScript : MonoBehaviour
 
             if (runOnce)
             {
-                ballSetActiveCheck = GameController.instance.totalNumberOfBallInScreen;
+                ballsToLand = GameController.instance.totalNumberOfBallInScreen;
                 runOnce = false;
             }
 
@@ -51,10 +51,10 @@ public class BottomBallScript : MonoBehaviour
             {
 
                 BallController.instance.ballCount = GameController.instance.totalNumberOfBallInScreen;
-                BallController.instance.ballText.text = "x" + ballSetActiveCheck;
-                ballSetActiveCheck--;
+                BallController.instance.ballText.text = "x" + ballsToLand;
+                ballsToLand--;
 
-                if (ballSetActiveCheck == 0)
+                if (ballsToLand == 0)
                 {
                     BallController.instance.ballCountTextChange(GameController.instance.totalNumberOfBallInScreen);
                     runAddingBa = false;
@@ -70,11 +70,11 @@ public class BottomBallScript : MonoBehaviour
                         newBall.gameObject.GetComponent<NewBallSpawnedScript>().movePosition(firstBallDropPosition);
                     }
 
-                    foreach (GameObject aa in BallController.instance.newAddedBallPos)
+                    foreach (GameObject addedBall in BallController.instance.newAddedBallPos)
                     {
-                        aa.transform.position = firstBallDropPosition;
-                        aa.SetActive(true);
-                        BallController.instance.newSpawnedBalls.Add(aa);
+                        addedBall.transform.position = firstBallDropPosition;
+                        addedBall.SetActive(true);
+                        BallController.instance.newSpawnedBalls.Add(addedBall);
 
                         GameController.instance.changeBallCount();
                         BallController.instance.ballCountTextChange(GameController.instance.totalNumberOfBallInScreen);
@@ -84,11 +84,11 @@ public class BottomBallScript : MonoBehaviour
                     BallController.instance.movePositionToMain = true;
                     BallController.instance.allSpawnedBallDropped = true;
 
-                    foreach (GameObject bb in BallController.instance.newSpawnedBalls)
+                    foreach (GameObject spawnedBall in BallController.instance.newSpawnedBalls)
                     {
-                        bb.GetComponent<otherBallScript>().movePosition(firstBallDropPosition);
-                        bb.GetComponent<otherBallScript>().movePositionToMain = true;
-                        bb.GetComponent<otherBallScript>().allSpawnedBallDropped = true;
+                        spawnedBall.GetComponent<otherBallScript>().movePosition(firstBallDropPosition);
+                        spawnedBall.GetComponent<otherBallScript>().movePositionToMain = true;
+                        spawnedBall.GetComponent<otherBallScript>().allSpawnedBallDropped = true;
                     }
 
                     BoxGenerator.instance.addBallOnce = true;
@@ -117,9 +117,9 @@ public class BottomBallScript : MonoBehaviour
                 greenBall[i].gameObject.GetComponent<NewBallSpawnedScript>().greenBallDropped = true;
             }
 
-            foreach (GameObject aa in BallController.instance.newSpawnedBalls)
+            foreach (GameObject spawnedBall in BallController.instance.newSpawnedBalls)
             {
-                aa.GetComponent<otherBallScript>().allSpawnedBallDropped = true;
+                spawnedBall.GetComponent<otherBallScript>().allSpawnedBallDropped = true;
             }
         }
     }

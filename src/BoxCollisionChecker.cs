@@ -10,9 +10,9 @@ public class BoxCollisionChecker : MonoBehaviour
 
     private AudioSource audioSource;
 
-    bool one = true;
-    bool two = true;
-    bool three = true;
+    bool leaderBtnOnce = true;
+    bool reloadBtnOnce = true;
+    bool likeBtnOnce = true;
 
 
     public GameObject GameOverPanel;
@@ -54,12 +54,12 @@ public class BoxCollisionChecker : MonoBehaviour
                 continueBtn.SetActive(false);
             }
 
-            GameObject[] a = GameObject.FindGameObjectsWithTag("boxcontainer");
-            foreach (GameObject b in a)
+            GameObject[] boxContainers = GameObject.FindGameObjectsWithTag("boxcontainer");
+            foreach (GameObject boxContainer in boxContainers)
             {
-                if (b.activeInHierarchy)
+                if (boxContainer.activeInHierarchy)
                 {
-                    b.SetActive(false);
+                    boxContainer.SetActive(false);
                 }
             }
 
@@ -79,33 +79,33 @@ public class BoxCollisionChecker : MonoBehaviour
     void panelButtonShow()
     {
 
-        if (three)
+        if (likeBtnOnce)
         {
             likeBtn.SetActive(true);
             LikeButtonScript.instance.buttonOn();
-            three = false;
+            likeBtnOnce = false;
 
             if (PlayerPrefs.GetInt("music", 0) == 1)
             {
                 audioSource.Play();
             }
         }
-        else if (two)
+        else if (reloadBtnOnce)
         {
             ReloadBtn.SetActive(true);
             ReloadButtonScript.instance.buttonOn();
-            two = false;
+            reloadBtnOnce = false;
 
             if (PlayerPrefs.GetInt("music", 0) == 1)
             {
                 audioSource.Play();
             }
         }
-        else if (one)
+        else if (leaderBtnOnce)
         {
             LeaderBtn.SetActive(true);
             LeaderButtonScript.instance.buttonOn();
-            one = false;
+            leaderBtnOnce = false;
 
             if (PlayerPrefs.GetInt("music", 0) == 1)
             {
