@@ -32,12 +32,12 @@ public class BoxScript : MonoBehaviour
 
         if (h > 156)
         {
-            sr.color = (Color)Constant.myColoresList[156];
+            sr.color = Constant.myColoresList[156];
 
         }
         else
         {
-            sr.color = (Color)Constant.myColoresList[h];
+            sr.color = Constant.myColoresList[h];
         }
     }
 
@@ -54,7 +54,7 @@ public class BoxScript : MonoBehaviour
         if (col.gameObject.tag == "Ball")
         {
 
-            myHealth = int.Parse((GetComponentInChildren<TextMesh>().text));
+            myHealth = int.Parse(GetComponentInChildren<TextMesh>().text);
             myHealth -= 1;
             if (myHealth != 0)
             {
@@ -63,7 +63,7 @@ public class BoxScript : MonoBehaviour
             if (myHealth == 0)
             {
                 GameObject particles = Instantiate(BoxMainParticles, transform.position, Quaternion.identity);
-                myColor = (Color32)gameObject.GetComponent<SpriteRenderer>().color;
+                myColor = gameObject.GetComponent<SpriteRenderer>().color;
                 particles.GetComponent<ParticleSystem>().startColor = myColor;
                 Destroy(gameObject);
             }
