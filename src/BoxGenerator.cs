@@ -92,31 +92,31 @@ public class BoxGenerator : MonoBehaviour
                         box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 8 / 2) + gap + boxwidthFor,
                             startPos.y, 0);
 
-                        float f = (width - 0.2f) / 4.5f;
-                        box.transform.localScale = new Vector3(f, f, 2);
+                        float pickerSize = (width - 0.2f) / 4.5f;
+                        box.transform.localScale = new Vector3(pickerSize, pickerSize, 2);
 
                     }
                     else
                     {
-                        int RandomBox = UnityEngine.Random.Range(0, 9);
+                        int randomBox = UnityEngine.Random.Range(0, 9);
 
-                        if (RandomBox < 4)
+                        if (randomBox < 4)
                         {
                             box = Instantiate(mainBox);
                             box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
                                 startPos.y, 0);
 
-                            float d = (width - 0.2f) / 8f;
-                            box.transform.localScale = new Vector3(d, d, 2);
+                            float boxSize = (width - 0.2f) / 8f;
+                            box.transform.localScale = new Vector3(boxSize, boxSize, 2);
                         }
-                        else if (RandomBox < 6 && RandomBox > 4)
+                        else if (randomBox < 6 && randomBox > 4)
                         {
                             box = Instantiate(mainBox2);
                             box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
                                 startPos.y, 0);
 
-                            float e = (width - 0.2f) / 8f;
-                            box.transform.localScale = new Vector3(e * 0.4f, e * 0.35f, 2);
+                            float boxSize = (width - 0.2f) / 8f;
+                            box.transform.localScale = new Vector3(boxSize * 0.4f, boxSize * 0.35f, 2);
 
 
                         }
@@ -177,19 +177,17 @@ public class BoxGenerator : MonoBehaviour
 
     public void BallIndex()
     {
-        int[] a = { rowCount, 2 * rowCount };
-
         int index = UnityEngine.Random.Range(0, 9);
 
         if (index < 6)
         {
-            mainBox.GetComponent<BoxScript>().setHealth(a[0]);
-            mainBox2.GetComponent<BoxScript>().setHealth(a[0]);
+            mainBox.GetComponent<BoxScript>().setHealth(rowCount);
+            mainBox2.GetComponent<BoxScript>().setHealth(rowCount);
         }
         else
         {
-            mainBox.GetComponent<BoxScript>().setHealth(a[1]);
-            mainBox2.GetComponent<BoxScript>().setHealth(a[1]);
+            mainBox.GetComponent<BoxScript>().setHealth(2 * rowCount);
+            mainBox2.GetComponent<BoxScript>().setHealth(2 * rowCount);
         }
 
     }
