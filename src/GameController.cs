@@ -29,7 +29,7 @@ public class GameController : MonoBehaviour
     private AudioSource one;
     private AudioSource two;
 
-    public string placementId = "rewardedVideo";
+    public string placementId = Constants.REWARDEDVIDEO;
     public int counter = 1;
 
 

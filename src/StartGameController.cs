@@ -93,8 +93,8 @@ public class StartGameController : MonoBehaviour
         intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
         intentObject.Call<AndroidJavaObject>("setType", "text/plain");
         intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "CurveLine Game");
-        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "" +
-            "https://play.google.com/store/apps/details?id=" + Constants.MYAPPPACKAGE + "");
+        intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"),
+            "https://play.google.com/store/apps/details?id=" + Constants.MYAPPPACKAGE);
 
         AndroidJavaClass unityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
@@ -108,7 +108,7 @@ public class StartGameController : MonoBehaviour
     public void rateApp()
     {
 
-        Application.OpenURL("market://details?id=" + Constants.MYAPPPACKAGE + "");
+        Application.OpenURL("market://details?id=" + Constants.MYAPPPACKAGE);
 
 
     }
