@@ -22,7 +22,7 @@ public class BoxGenerator : MonoBehaviour
 
     private Vector2 screenHeight;
     private Vector2 screenWidth;
-    private float boxwidthFor;
+    private float slotOffset;
     private List<GameObject> boxes = new List<GameObject>();
     private float gap = 0.1f;
     private float finalHeight;
@@ -68,7 +68,7 @@ public class BoxGenerator : MonoBehaviour
         {
             callOnce = true;
             finalHeight = height / 2f;
-            boxwidthFor = 0f;
+            slotOffset = 0f;
 
             if (onceRun)
             {
@@ -89,7 +89,7 @@ public class BoxGenerator : MonoBehaviour
                     if (i == ballRandom)
                     {
                         box = Instantiate(ballpicker);
-                        box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 8 / 2) + gap + boxwidthFor,
+                        box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 8 / 2) + gap + slotOffset,
                             startPos.y, 0);
 
                         float pickerSize = (width - 0.2f) / 4.5f;
@@ -103,7 +103,7 @@ public class BoxGenerator : MonoBehaviour
                         if (randomBox < 4)
                         {
                             box = Instantiate(mainBox);
-                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
+                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + slotOffset,
                                 startPos.y, 0);
 
                             float boxSize = (width - 0.2f) / 8f;
@@ -112,7 +112,7 @@ public class BoxGenerator : MonoBehaviour
                         else if (randomBox < 6 && randomBox > 4)
                         {
                             box = Instantiate(mainBox2);
-                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + boxwidthFor,
+                            box.transform.position = new Vector3(transform.position.x - width / 2f + (width / 7.2f / 2) + gap + slotOffset,
                                 startPos.y, 0);
 
                             float boxSize = (width - 0.2f) / 8f;
@@ -136,7 +136,7 @@ public class BoxGenerator : MonoBehaviour
                     }
 
                     boxes.Add(box);
-                    boxwidthFor = boxwidthFor + (width - 0.2f) / 7f;
+                    slotOffset = slotOffset + (width - 0.2f) / 7f;
 
 
                     newRow.transform.SetParent(gameObject.transform);
